@@ -2,7 +2,6 @@ using libmpv.Extensions;
 using libmpv.HttpWeb;
 using libmpv.Json;
 using sfvip_player.Helpers;
-using sfvip_player.MainWindow;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

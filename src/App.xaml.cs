@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace sfvip_player
+{
+    public partial class App : Application
+    {
+    }
+}
