@@ -64,7 +64,15 @@ namespace sfvip_player.Controls.OpenDialog
                 if (PosterPath.Any()) Task.Run(async () =>
                 {
                     var image = await BitmapExtensions.LoadImage(PosterPath);
-                    DispatcherHelper.InvokeOnUI(() => { PosterImage.Source = image; });
+                    DispatcherHelper.InvokeOnUI(() =>
+                    {
+                        PosterImage.Source = image;
+                        if (image != null)
+                        {
+                            PosterImage.Visibility = Visibility.Visible;
+                            ViewboxPoster.Visibility = Visibility.Hidden;
+                        }
+                    });
                 });
             }
         }
@@ -73,7 +81,7 @@ namespace sfvip_player.Controls.OpenDialog
 
         #region Properties
 
-        private string PosterPath { get; set; }
+        private string PosterPath { get; set; } = string.Empty;
 
         #endregion
 
