@@ -24,8 +24,8 @@ public sealed class UpdateChecker
     /// <returns></returns>
     public static async Task CheckForUpdateAsync()
     {
-        // Runs on a worker thread; every failure, including a null download, is swallowed by the
-        // empty catch, so the check never reports errors.
+        // Runs on a worker thread; every failure is swallowed by the empty catch, so the check
+        // never reports errors.
         await Task.Run(new Func<Task>(async () =>
         {
             try
@@ -33,9 +33,9 @@ public sealed class UpdateChecker
 
                 // 获取更新数据。
                 string result = DownloadString(strs.GetStr(1));
-                // A response not starting with '{' is treated as invalid, and the second source is
-                // tried instead.
-                if (!result.FirstOrDefault().Equals('{'))
+                // A missing response, or one not starting with '{', is treated as invalid, and the
+                // second source is tried instead.
+                if (result?.FirstOrDefault() != '{')
                 {
                     result = DownloadString(strs.GetStr(3));
                 }
