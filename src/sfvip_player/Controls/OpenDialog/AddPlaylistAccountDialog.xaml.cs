@@ -14,16 +14,13 @@ using sfvip_player.Enums;
 using sfvip_player.Extensions;
 using sfvip_player.Helpers;
 using sfvip_player.Language;
-using Cursors = System.Windows.Input.Cursors;
-using Image = System.Windows.Controls.Image;
 using Page = System.Windows.Controls.Page;
-using UserControl = System.Windows.Controls.Page;
 
 #endregion
 
 namespace sfvip_player.Controls.OpenDialog
 {
-    public partial class AddPlaylistAccountDialog : UserControl
+    public partial class AddPlaylistAccountDialog : Page
     {
         #region Constructors
 
