@@ -26,7 +26,7 @@ public sealed class UpdateChecker
     {
         // Runs on a worker thread; every failure is swallowed by the empty catch, so the check
         // never reports errors.
-        await Task.Run(new Func<Task>(async () =>
+        await Task.Run(async () =>
         {
             try
             {
@@ -52,17 +52,17 @@ public sealed class UpdateChecker
                 }
 
                 // An unparsable date, or one not newer than the build date, means no prompt.
-                if ((DateTime.TryParse((string)Data[strs.GetStr(6)], out DateTime Timer))
-                    && (GetLastUpdateTime() < Timer))
+                if ((DateTime.TryParse((string)Data[strs.GetStr(6)], out DateTime UpdateTime))
+                    && (GetLastUpdateTime() < UpdateTime))
                 {
                     // The prompt must run on the UI thread; Send priority puts it ahead of other
                     // queued work.
-                    await DispatcherHelper.InvokeSynchronouslyOnUI(new Func<Task>(async () =>
+                    await DispatcherHelper.InvokeSynchronouslyOnUI(async () =>
                     {
                         string Text = (string)Data[strs.GetStr(4)];
                         Log.Write(strs.GetStr(8) + Text);
                         // 用户选择是否更新？？
-                        var ret = await sfvip_player.Controls.MessageBox.MessageBox.ShowAsync((sfvip_player.Pages.VideoPlayer.LocalPlayer)null, strs.GetStr(5) + Text + strs.GetStr(7), strs.GetStr(0),
+                        var ret = await sfvip_player.Controls.MessageBox.MessageBox.ShowAsync(null, strs.GetStr(5) + Text + strs.GetStr(7), strs.GetStr(0),
                             sfvip_player.Controls.MessageBox.MsgBoxButtons.YesNoCancel);
 
                         if (ret == sfvip_player.Controls.MessageBox.MsgBoxResult.Yes)
@@ -73,11 +73,11 @@ public sealed class UpdateChecker
                             Process.Start(new ProcessStartInfo() { FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, strs.GetStr(2)), UseShellExecute = true });
                             Process.GetCurrentProcess().Kill();
                         }
-                    }), DispatcherPriority.Send);
+                    }, DispatcherPriority.Send);
                 }
             }
             catch { }
-        }));
+        });
     }
 
 
